@@ -81,6 +81,63 @@ namespace CIMMSDfeAccessLibrary
         }
 
         /// <summary>
+        /// 取得する文字列のロケールを設定する。
+        /// </summary>
+        /// <param name="locale">ロケール("jpn"等)</param>
+        /// <returns>true:成功 / false:失敗</returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool DfeSetEncoding(string locale)
+        {
+            bool success = m_DfeAccess.DfeSetEncoding(locale);
+
+            if (!success)
+            {
+                m_ErrorNumber = m_DfeAccess.getErrorNumber();
+            }
+
+            return success;
+        }
+
+        /// <summary>
+        /// デバイス情報取得
+        /// </summary>
+        /// <param name="deviceInfo">デバイス情報(デバイスが情報を返さない場合はnull)</param>
+        /// <returns>true:成功 / false:失敗</returns>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool GetDeviceInfo(ref CIMMSDfeAccess_DeviceInfo deviceInfo)
+        {
+            CIMMSDfeAccessInterface.DeviceInfo info;
+            bool success = m_DfeAccess.GetDeviceInfo(out info);
+
+            if (!success)
+            {
+                m_ErrorNumber = m_DfeAccess.getErrorNumber();
+            }
+            else if (info == null)
+            {
+                deviceInfo = null;
+            }
+            else
+            {
+                deviceInfo = new CIMMSDfeAccess_DeviceInfo();
+                deviceInfo.dfeID = info.dfeID;
+                deviceInfo.dfeVerMajor = info.dfeVerMajor;
+                deviceInfo.dfeVerMinor = info.dfeVerMinor;
+                deviceInfo.dfeVerInternal = info.dfeVerInternal;
+                deviceInfo.dfeVerPatch = info.dfeVerPatch;
+                deviceInfo.iotSerialNum = m_ToEncode.GetString(info.iotSerialNum);
+                deviceInfo.dongleInfo.fontNum = info.fontNum;
+                deviceInfo.dongleInfo.serverType = info.serverType;
+                deviceInfo.dongleInfo.countryCode = info.countryCode;
+                deviceInfo.dongleInfo.serverConfig = info.serverConfig;
+                deviceInfo.dongleInfo.code = m_ToEncode.GetString(info.code);
+                deviceInfo.dongleInfo.serial = m_ToEncode.GetString(info.serial);
+            }
+
+            return success;
+        }
+
+        /// <summary>
         /// 校正ファイル名リスト取得
         /// </summary>
         /// <param name="calibFileList"></param>
@@ -341,6 +398,15 @@ namespace CIMMSDfeAccessLibrary
         }
 
         /// <summary>
+        /// 直前の取得処理で得たファイル名リストを読み出す
+        /// </summary>
+        /// <param name="fileList"></param>
+        private void GetFileList(out String[] fileList)
+        {
+            fileList = Array.ConvertAll(m_DfeAccess.GetFileList(), m_ToEncode.GetString);
+        }
+
+        /// <summary>
         /// 対となるDispose処理
         /// </summary>
         public void Dispose()
@@ -350,6 +416,19 @@ namespace CIMMSDfeAccessLibrary
 
             //Tell the garbage collector not to call the finalize function
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Dispose処理(m_DfeAccessを解放する)
+        /// </summary>
+        /// <param name="disposing">true:Dispose()からの呼び出し</param>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing && m_DfeAccess != null)
+            {
+                m_DfeAccess.Dispose();
+                m_DfeAccess = null;
+            }
         }
     }
 }
