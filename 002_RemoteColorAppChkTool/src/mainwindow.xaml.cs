@@ -131,6 +131,7 @@ namespace RemoteColorAppChkTool
             //バージョン情報を読み込む。
             if (!read_version_file())
             {
+                return (int)ERROR_CODE.ERROR_GET_VERSION;
             }
 
             //入力情報をセット
@@ -429,11 +430,12 @@ namespace RemoteColorAppChkTool
                 string mechine_app_id = EncodeTextBox.Text;
 
                 // The file is overwritten, not appended, and written as UTF-16 with a byte order
-                // mark. If the write throws, the stream is not closed and the confirmation is
+                // mark. If the write throws, the stream is still closed and the confirmation is
                 // skipped.
-                System.IO.StreamWriter f = new System.IO.StreamWriter(fileDialog.FileName, false, System.Text.Encoding.Unicode);
-                f.Write(mechine_app_id);
-                f.Close();
+                using (System.IO.StreamWriter f = new System.IO.StreamWriter(fileDialog.FileName, false, System.Text.Encoding.Unicode))
+                {
+                    f.Write(mechine_app_id);
+                }
                 MessageWindow Window = new MessageWindow("保存", "機械申請IDをファイルに保存しました。");
                 Window.Owner = System.Windows.Window.GetWindow(this);
                 Window.ShowDialog();
@@ -521,87 +523,91 @@ namespace RemoteColorAppChkTool
                 //DFE一つずつ実施する。
                 if (al[i].ToString().Contains("004-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("004-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("004-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("004-2:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("004-2:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("004-2:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("005-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("005-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("005-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("005-2:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("005-2:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("005-2:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("006-1:"))
                 {
                     //augarten1
-                    MainWindow.ReadFileGetVersionInfo("006-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("006-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("006-2:"))
                 {
                     //augarten2
-                    MainWindow.ReadFileGetVersionInfo("006-2:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("006-2:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("006-3:"))
                 {
                     //augarten3
-                    MainWindow.ReadFileGetVersionInfo("006-3:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("006-3:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("007-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("007-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("007-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("007-2:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("007-2:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("007-2:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("007-3:"))
                 {
                     //helaine
-                    MainWindow.ReadFileGetVersionInfo("007-3:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("007-3:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("008-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("008-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("008-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("010-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("010-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("010-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("011-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("011-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("011-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("012-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("012-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("012-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("013-1:"))
                 {
-                    MainWindow.ReadFileGetVersionInfo("013-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("013-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("014-1:"))
                 {
                     //defender
-                    MainWindow.ReadFileGetVersionInfo("014-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("014-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("015-1:"))
                 {
                     //matt_enh
-                    MainWindow.ReadFileGetVersionInfo("015-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("015-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("016-1:"))
                 {
                     //greif
-                    MainWindow.ReadFileGetVersionInfo("016-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("016-1:", Convert.ToString(al[i]))) return false;
                 }
                 else if (al[i].ToString().Contains("017-1:"))
                 {
                     //koolina
-                    MainWindow.ReadFileGetVersionInfo("017-1:", Convert.ToString(al[i]));
+                    if (!MainWindow.ReadFileGetVersionInfo("017-1:", Convert.ToString(al[i]))) return false;
+                }
+                else if (al[i].ToString().Trim() == "")
+                {
+                    //空行は読み飛ばす。
                 }
                 else
                 {
