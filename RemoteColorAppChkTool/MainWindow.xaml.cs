@@ -43,7 +43,7 @@ namespace RemoteColorAppChkTool
             // dfe_check decides which system library is present. A result of 255 skips DfeEncode
             // entirely and shows the unsupported-server message.
             int ans = dfe_check();
-            if (ans == 255)
+            if (ans == (int)CHECK_DFE_TYPE.OTHER_ERR)
             {//DFE接続失敗、含むPPS-P, GSVR
                 DisplayControl((int)ERROR_CODE.ERROR_GET_VERSION);
                 return;
@@ -149,11 +149,11 @@ namespace RemoteColorAppChkTool
             {
                 // PPS-P   1
                 // MyOffice 254
-                case 1:
-                case 254:
+                case (int)CHECK_DFE_TYPE.PPSP:
+                case (int)CHECK_DFE_TYPE.DUMMY_SYSTEM_LIB:
                     switch (deviceInfo.dfeID)
                     {
-                        case 4:   //PHIN DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_PHIN:   //PHIN DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.phin.MAJOR_VERSION + 1))
                             {
                             }
@@ -174,7 +174,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 5:   //Matt DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_MATT:   //Matt DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.matt.MAJOR_VERSION + 1))
                             {
                             }
@@ -195,7 +195,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 12:  //chamonix2 DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_CHAMONIX2:  //chamonix2 DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.chamonix2.MAJOR_VERSION + 1))
                             {
                             }
@@ -216,7 +216,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 13:  //Iolaus_P DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_IOLAUS_P:  //Iolaus_P DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.iolaus_P.MAJOR_VERSION + 1))
                             {
                             }
@@ -237,7 +237,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 14:  //defender DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_DEFENDER:  //defender DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.defender.MAJOR_VERSION + 1))
                             {
                             }
@@ -258,7 +258,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 15:  //matt_enh DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_MATT_ENH:  //matt_enh DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.matt_enh.MAJOR_VERSION + 1))
                             {
                             }
@@ -279,7 +279,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 16:  //greif DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_Greif:  //greif DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.greif.MAJOR_VERSION + 1))
                             {
                             }
@@ -300,7 +300,7 @@ namespace RemoteColorAppChkTool
                                             return (int)ERROR_CODE.ERROR_GET_VERSION;
                                         }
                             break;
-                        case 17:  //koolina DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_PPSP_KoOlina:  //koolina DFE
                             if (deviceInfo.dfeVerMajor >= (dfe_ver.koolina.MAJOR_VERSION + 1))
                             {
                             }
@@ -328,10 +328,10 @@ namespace RemoteColorAppChkTool
                     }
                     break;
                 //GSVR   2　GSVR用バージョンを定義
-                case 2:
+                case (int)CHECK_DFE_TYPE.GSVR:
                     switch (deviceInfo.dfeID)
                     {
-                        case 7:   //Chamonix DFE (Helaine/Chamonix15)
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_GSVR_CHAMONIX:   //Chamonix DFE (Helaine/Chamonix15)
                             if (deviceInfo.dfeVerMajor == dfe_ver.chamonix.MAJOR_VERSION && deviceInfo.dfeVerMinor == dfe_ver.chamonix.MINOR_VERSION
                                 && deviceInfo.dfeVerInternal == dfe_ver.chamonix.INTERNAL_VERSION && deviceInfo.dfeVerPatch >= dfe_ver.chamonix.PATCH_VERSION)
                             {
@@ -346,10 +346,10 @@ namespace RemoteColorAppChkTool
                                     return (int)ERROR_CODE.ERROR_GET_VERSION;
                                 }
                             break;
-                        case 11:   // Niseko DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_GSVR_PROSECCO:   // Niseko DFE
                             // Niseko is always refused, whatever version it reports.
                             return (int)ERROR_CODE.ERROR_GET_VERSION;
-                        case 8:    //Guten4 DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_GSVR_GUTEN4:    //Guten4 DFE
                             if (deviceInfo.dfeVerMajor == dfe_ver.guten4.MAJOR_VERSION && deviceInfo.dfeVerMinor == dfe_ver.guten4.MINOR_VERSION
                                 && deviceInfo.dfeVerInternal == dfe_ver.guten4.INTERNAL_VERSION && deviceInfo.dfeVerPatch >= dfe_ver.guten4.PATCH_VERSION)
                             {
@@ -359,7 +359,7 @@ namespace RemoteColorAppChkTool
                                 return (int)ERROR_CODE.ERROR_GET_VERSION;
                             }
                             break;
-                        case 10:   //Guten3 DFE
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_GSVR_GUTEN3:   //Guten3 DFE
                             if (deviceInfo.dfeVerMajor == dfe_ver.guten3.MAJOR_VERSION && deviceInfo.dfeVerMinor == dfe_ver.guten3.MINOR_VERSION
                                 && deviceInfo.dfeVerInternal == dfe_ver.guten3.INTERNAL_VERSION && deviceInfo.dfeVerPatch >= dfe_ver.guten3.PATCH_VERSION)
                             {
@@ -369,7 +369,7 @@ namespace RemoteColorAppChkTool
                                 return (int)ERROR_CODE.ERROR_GET_VERSION;
                             }
                             break;
-                        case 6:    //Augarten1〜3 DFE (PPS)
+                        case DFE_ID_CODE.CIMMS_DEVICEINFO_DFE_GSVR_AUGARTEN:    //Augarten1〜3 DFE (PPS)
                             // Any one of the three augarten entries may match. Each of them
                             // requires an exact major, minor and internal version.
                             if (deviceInfo.dfeVerMajor == dfe_ver.augarten1.MAJOR_VERSION && deviceInfo.dfeVerMinor == dfe_ver.augarten1.MINOR_VERSION
