@@ -13,7 +13,6 @@ namespace RemoteColorAppChkTool
 
 		private void Application_Startup(object sender, StartupEventArgs e)
 		{
-			string path=AppDomain.CurrentDomain.BaseDirectory;
 			try{
 				if(System.IO.Directory.Exists(PPSP_SystemLib)){
 					// EncodecToolkit.dll等を参照できるようにする

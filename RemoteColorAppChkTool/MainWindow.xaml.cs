@@ -87,9 +87,6 @@ namespace RemoteColorAppChkTool
         //DFEからエンコード処理
         private int DfeEncode(int dfe_type)
         {
-            int ret = (int)ERROR_CODE.ERROR_NONE;
-            string encoded_app_id = "";
-
             EncodecInputInfo inParam = new EncodecInputInfo();
             CIMMSDfeAccessWrapper wrapper = new CIMMSDfeAccessWrapper();
             CIMMSDfeAccess_DeviceInfo deviceInfo = null;
@@ -403,10 +400,8 @@ namespace RemoteColorAppChkTool
             }
             // Reached only after every check has passed. Each reject path returns before this
             // line, so EncodeTextBox keeps its previous text on failure.
-            encoded_app_id = EncodecTool.Encode(inParam);
-
-            EncodeTextBox.Text = encoded_app_id;
-            return ret;
+            EncodeTextBox.Text = EncodecTool.Encode(inParam);
+            return (int)ERROR_CODE.ERROR_NONE;
         }
         //機械申請IDをテキストファイルに保存する
         private void SaveButtomClick(object sender, RoutedEventArgs e)
@@ -427,14 +422,12 @@ namespace RemoteColorAppChkTool
             if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // 「保存」ボタンが押された場合
-                string mechine_app_id = EncodeTextBox.Text;
-
                 // The file is overwritten, not appended, and written as UTF-16 with a byte order
                 // mark. If the write throws, the stream is still closed and the confirmation is
                 // skipped.
                 using (System.IO.StreamWriter f = new System.IO.StreamWriter(fileDialog.FileName, false, System.Text.Encoding.Unicode))
                 {
-                    f.Write(mechine_app_id);
+                    f.Write(EncodeTextBox.Text);
                 }
                 MessageWindow Window = new MessageWindow("保存", "機械申請IDをファイルに保存しました。");
                 Window.Owner = System.Windows.Window.GetWindow(this);
@@ -620,7 +613,6 @@ namespace RemoteColorAppChkTool
         }
         public static bool ReadFileGetVersionInfo(string str1, string orgStr)
         {
-            int len = orgStr.Length;
             int str1len = str1.Length;
             int loc = orgStr.IndexOf(str1);
             string compare_ver_next_second_str = "";
@@ -850,7 +842,7 @@ namespace RemoteColorAppChkTool
             this.SaveButton.IsEnabled = true;
             // Opens the PDF through explorer.exe, which hands it to the default viewer. A path
             // containing spaces is passed as a single argument without quotes.
-            Process proc = System.Diagnostics.Process.Start("explorer.exe", current_dir + filepas);
+            Process.Start("explorer.exe", current_dir + filepas);
         }
 
         //Windows Server 2008利用の際の注意事項 
@@ -865,7 +857,7 @@ namespace RemoteColorAppChkTool
             this.SaveButton.IsEnabled = true;
 
             // Shell-executes the PDF by its path. A missing file or missing viewer throws here.
-            Process proc = System.Diagnostics.Process.Start(current_dir + filepas);
+            Process.Start(current_dir + filepas);
         }
 
         //表示系統位置
