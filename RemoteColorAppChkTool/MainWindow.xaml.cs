@@ -611,10 +611,10 @@ namespace RemoteColorAppChkTool
 
             return true;
         }
-        public static bool ReadFileGetVersionInfo(string str1, string orgStr)
+        public static bool ReadFileGetVersionInfo(string key, string orgStr)
         {
-            int str1len = str1.Length;
-            int loc = orgStr.IndexOf(str1);
+            int keyLen = key.Length;
+            int loc = orgStr.IndexOf(key);
             string compare_ver_next_second_str = "";
             string new_major_version_str = "";
             string new_minor_version_str = "";
@@ -623,7 +623,7 @@ namespace RemoteColorAppChkTool
             try
             {
                 //キー部分を取り除く
-                compare_ver_next_second_str = orgStr.Remove(0, loc + str1len);
+                compare_ver_next_second_str = orgStr.Remove(0, loc + keyLen);
 
                 //カラー用DFEバージョン取得
                 for (int i = 0; i < compare_ver_next_second_str.Length; i++)
@@ -699,7 +699,7 @@ namespace RemoteColorAppChkTool
                 }
                 // An empty or non-numeric field makes int.Parse throw. The catch below turns that
                 // into false, and the fields assigned before it keep their new values.
-                switch (str1)
+                switch (key)
                 {
                     case "004-1:":
                         dfe_ver.phin.MAJOR_VERSION = int.Parse(new_major_version_str);
@@ -821,7 +821,7 @@ namespace RemoteColorAppChkTool
                         break;
                 }
             } 
-            catch (Exception e)
+            catch (Exception)
             {
                 // 例外処理
             return false;
